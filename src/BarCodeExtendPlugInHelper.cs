@@ -6,7 +6,6 @@ using Kingdee.K3.BD.BarCode.Contracts;
 using Kingdee.K3.BD.BarCode.Core;
 using Kingdee.K3.BD.BarCode.Core.DataModel.Service;
 using Kingdee.K3.BD.BarCode.Core.DataModel.WebApi;
-using Kingdee.K3.BD.BarCode.Core.DataModel.WebApi.CreateBillImportArgs;
 using Newtonsoft.Json.Linq;
 using System.Collections.Generic;
 

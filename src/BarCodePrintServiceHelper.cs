@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Kingdee.BOS;
 using Kingdee.BOS.Orm.DataEntity;
 using Kingdee.K3.BD.BarCode.Contracts;
-using System.Runtime.Remoting.Services;
 using Kingdee.BOS.Core.Metadata;
 using Newtonsoft.Json.Linq;
 
