@@ -15,9 +15,13 @@ namespace BarCodeServiceHelper.Tests
     {
         protected readonly Context Ctx = new Context();
 
-        protected StandInTest()
+        static StandInTest()
         {
             ServiceStandIn.Start();
+        }
+
+        protected StandInTest()
+        {
             ServiceStandIn.Reset();
         }
 

@@ -19,7 +19,7 @@ namespace AppServer
 
     public class ServiceStandIn : DispatchProxy, IDisposable
     {
-        private static readonly Dictionary<string, Func<object[], object>> answers = new Dictionary<string, Func<object[], object>>();
+        private static readonly Dictionary<(Type, string), Func<object[], object>> answers = new Dictionary<(Type, string), Func<object[], object>>();
 
         /// <summary>
         /// Every call received since the last Reset, in order.
@@ -50,7 +50,7 @@ namespace AppServer
         /// </summary>
         public static void Answer<TService>(string method, Func<object[], object> answer)
         {
-            answers[typeof(TService).Name + "." + method] = answer;
+            answers[(typeof(TService), method)] = answer;
         }
 
         /// <summary>
@@ -75,7 +75,7 @@ namespace AppServer
                 }
             }
             Func<object[], object> answer;
-            if (answers.TryGetValue(targetMethod.DeclaringType.Name + "." + targetMethod.Name, out answer))
+            if (answers.TryGetValue((targetMethod.DeclaringType, targetMethod.Name), out answer))
             {
                 return answer(args);
             }
