@@ -21,10 +21,9 @@ namespace Kingdee.K3.BD.BarCode.ServiceHelper
 		public static BarCodeCreateResult BarCodeCreateByRule(Context ctx, BusinessInfo billInfo, long sRuleId, ExtendedDataEntity[] barCodeDataEntity)
 		{
 			IBarCodeCreateService service = ServiceFactory.GetService<IBarCodeCreateService>(ctx);
-			BarCodeCreateResult result;
 			try
 			{
-				result = service.BarCodeCreateByRule(ctx, billInfo, sRuleId, barCodeDataEntity);
+				return service.BarCodeCreateByRule(ctx, billInfo, sRuleId, barCodeDataEntity);
 			}
 			finally
 			{
@@ -32,54 +31,45 @@ namespace Kingdee.K3.BD.BarCode.ServiceHelper
 				// leave the service instance open.
 				ServiceFactory.CloseService(service);
 			}
-			// Returned only after the close, so the caller gets the result of a service that has
-			// already been released.
-			return result;
 		}
 
 		public static BarCodeCreateResult BarCodeCreateByRule(Context ctx, long sRuleId, ExtendedDataEntity[] barCodeDataEntity)
 		{
 			IBarCodeCreateService service = ServiceFactory.GetService<IBarCodeCreateService>(ctx);
-			BarCodeCreateResult result;
 			try
 			{
-				result = service.BarCodeCreateByRule(ctx, sRuleId, barCodeDataEntity);
+				return service.BarCodeCreateByRule(ctx, sRuleId, barCodeDataEntity);
 			}
 			finally
 			{
 				ServiceFactory.CloseService(service);
 			}
-			return result;
 		}
 
 		public static ExtendedDataEntity[] BarCodeCreatePrintByRule(Context ctx, string formId, long sRuleId, List<DynamicObject> dynamicObjects)
 		{
 			IBarCodeCreateService service = ServiceFactory.GetService<IBarCodeCreateService>(ctx);
-			ExtendedDataEntity[] result;
 			try
 			{
-				result = service.BarCodeCreatePrintByRule(ctx, formId, sRuleId, dynamicObjects);
+				return service.BarCodeCreatePrintByRule(ctx, formId, sRuleId, dynamicObjects);
 			}
 			finally
 			{
 				ServiceFactory.CloseService(service);
 			}
-			return result;
 		}
 
 		public static ExtendedDataEntity[] BarCodeCreatePrintByRule(Context context, BarCodeCreateArgs barCodeCreateArgs, List<DynamicObject> dynamicObjects)
 		{
 			IBarCodeCreateService service = ServiceFactory.GetService<IBarCodeCreateService>(context);
-			ExtendedDataEntity[] result;
 			try
 			{
-				result = service.BarCodeCreatePrintByRule(context, barCodeCreateArgs, dynamicObjects);
+				return service.BarCodeCreatePrintByRule(context, barCodeCreateArgs, dynamicObjects);
 			}
 			finally
 			{
 				ServiceFactory.CloseService(service);
 			}
-			return result;
 		}
 
 		public static void TransferBarCode(Context context, string sourceBarCode, string transferBarCode, bool transferPack)
@@ -115,31 +105,27 @@ namespace Kingdee.K3.BD.BarCode.ServiceHelper
 		public static BarCodeCreateResult BarCodeCreateByRule(Context ctx, BusinessInfo billInfo, long sRuleId, ExtendedDataEntity[] barCodeDataEntity, string formId, Dictionary<string, decimal> barcodeDic = null, bool isWeight = false)
 		{
 			IBarCodeCreateService service = ServiceFactory.GetService<IBarCodeCreateService>(ctx);
-			BarCodeCreateResult result;
 			try
 			{
-				result = service.BarCodeCreateByRule(ctx, billInfo, sRuleId, barCodeDataEntity, formId, barcodeDic, isWeight);
+				return service.BarCodeCreateByRule(ctx, billInfo, sRuleId, barCodeDataEntity, formId, barcodeDic, isWeight);
 			}
 			finally
 			{
 				ServiceFactory.CloseService(service);
 			}
-			return result;
 		}
 
 		public static BarCodeCreateResult BarCodeCreateByRule(Context ctx, BarCodeCreateArgs barCodeCreateArgs, ExtendedDataEntity[] barCodeDataEntity)
 		{
 			IBarCodeCreateService service = ServiceFactory.GetService<IBarCodeCreateService>(ctx);
-			BarCodeCreateResult result;
 			try
 			{
-				result = service.BarCodeCreateByRule(ctx, barCodeCreateArgs, barCodeDataEntity);
+				return service.BarCodeCreateByRule(ctx, barCodeCreateArgs, barCodeDataEntity);
 			}
 			finally
 			{
 				ServiceFactory.CloseService(service);
 			}
-			return result;
 		}
 
 		/// <summary>
@@ -150,31 +136,27 @@ namespace Kingdee.K3.BD.BarCode.ServiceHelper
 		public static int GetMainBarCodeMaxFlow(Context ctx, string mainBarCode)
 		{
 			IBarCodeCreateService service = ServiceFactory.GetService<IBarCodeCreateService>(ctx);
-			int mainBarCodeMaxFlow;
 			try
 			{
-				mainBarCodeMaxFlow = service.GetMainBarCodeMaxFlow(ctx, mainBarCode);
+				return service.GetMainBarCodeMaxFlow(ctx, mainBarCode);
 			}
 			finally
 			{
 				ServiceFactory.CloseService(service);
 			}
-			return mainBarCodeMaxFlow;
 		}
 
 		public static string GetBarcodeTypeByCode(Context context, string barcode)
 		{
 			IBarCodeCreateService service = ServiceFactory.GetService<IBarCodeCreateService>(context);
-			string barcodeTypeByCode;
 			try
 			{
-				barcodeTypeByCode = service.GetBarcodeTypeByCode(context, barcode);
+				return service.GetBarcodeTypeByCode(context, barcode);
 			}
 			finally
 			{
 				ServiceFactory.CloseService(service);
 			}
-			return barcodeTypeByCode;
 		}
 
 		/// <summary>
@@ -210,35 +192,31 @@ namespace Kingdee.K3.BD.BarCode.ServiceHelper
 		public static List<string> BarCodeSplit(Context ctx, string barcode, int splitCount)
 		{
 			IBarCodeCreateService service = ServiceFactory.GetService<IBarCodeCreateService>(ctx);
-			List<string> result;
 			try
 			{
-				result = service.BarCodeSplit(ctx, barcode, splitCount);
+				return service.BarCodeSplit(ctx, barcode, splitCount);
 			}
 			finally
 			{
 				ServiceFactory.CloseService(service);
 			}
-			return result;
 		}
 
 		/// <summary>
 		/// The nullable flags default to null, not false, so the service receives null when the
 		/// caller leaves them out.
 		/// </summary>
-		public static List<long> BarCodeSplitCreate(Context ctx, string mainBarCode, Dictionary<string, decimal> splitBarCodeDic, bool? bControlNum = default(bool?), bool? bSplitNumberConver = default(bool?))
+		public static List<long> BarCodeSplitCreate(Context ctx, string mainBarCode, Dictionary<string, decimal> splitBarCodeDic, bool? bControlNum = null, bool? bSplitNumberConver = null)
 		{
 			IBarCodeCreateService service = ServiceFactory.GetService<IBarCodeCreateService>(ctx);
-			List<long> result;
 			try
 			{
-				result = service.BarCodeSplitCreate(ctx, mainBarCode, splitBarCodeDic, bControlNum, bSplitNumberConver);
+				return service.BarCodeSplitCreate(ctx, mainBarCode, splitBarCodeDic, bControlNum, bSplitNumberConver);
 			}
 			finally
 			{
 				ServiceFactory.CloseService(service);
 			}
-			return result;
 		}
 
 		/// <summary>
