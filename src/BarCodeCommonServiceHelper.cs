@@ -697,7 +697,7 @@ namespace Kingdee.K3.BD.BarCode.ServiceHelper
                 // a barcode with a quote stays one quoted item. Every item is followed by a comma,
                 // and the trailing one is removed below. Example: ["A1", "O'K"] gives 'A1','O''K'.
                 // A null element throws NullReferenceException.
-                stringBuilder.Append("'" + (str.Replace("'", "''")).ToString() + "',");
+                stringBuilder.Append("'" + str.Replace("'", "''") + "',");
             }
             // Only trailing commas are trimmed. The last appended item always ends in a quote and
             // then a comma, so only that final separator goes. An empty list returns an empty

@@ -243,7 +243,7 @@ namespace Kingdee.K3.BD.BarCode.ServiceHelper
             {
                 // The JArray holds the label changes and is passed through for the service to
                 // write back to the barcode main bill.
-                service.SetpatchToMain(ctx, barcode, array, barCodeMainMetaData); ;
+                service.SetpatchToMain(ctx, barcode, array, barCodeMainMetaData);
             }
             finally
             {
@@ -262,7 +262,7 @@ namespace Kingdee.K3.BD.BarCode.ServiceHelper
             try
             {
                 // Returns the PDF as a base64 string; a single templateId is used for all billIds.
-                return service.GetPrintPDF(ctx, bv, formId, billIds, templateId); ;
+                return service.GetPrintPDF(ctx, bv, formId, billIds, templateId);
             }
             finally
             {
@@ -284,7 +284,7 @@ namespace Kingdee.K3.BD.BarCode.ServiceHelper
             {
                 // This overload takes a list of template ids and leaves it to the service to match
                 // them to bills.
-                return service.GetPrintPDF(ctx, bv, formId, billIds, templateIds); ;
+                return service.GetPrintPDF(ctx, bv, formId, billIds, templateIds);
             }
             finally
             {
